@@ -24,7 +24,6 @@ using NinjaTrader.NinjaScript;
 using NinjaTrader.NinjaScript.Indicators;
 using SAT = NinjaTrader.NinjaScript.Strategies.CalneTra;
 using NinjaTrader.Data;
-using NinjaTrader.Core.FloatingPoint;
 using NinjaTrader.NinjaScript.DrawingTools;
 using SharpDX;
 using SharpDX.Direct2D1;

@@ -6,7 +6,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Windows;
 using System.Windows.Media;
 using NinjaTrader.Cbi;
-using NinjaTrader.Core.FloatingPoint;
 using NinjaTrader.Data;
 using NinjaTrader.Gui;
 using NinjaTrader.Gui.Chart;
@@ -336,7 +335,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 				TradeLong									= true;
 				TradeShort									= true;
 
-				FullAuto									= FullAutoEntrySettings.Enabled;
+				FullAuto									= (int)FullAutoEntrySettings.Enabled;
 				
 				StopandReverseEnabled						= false;
 

@@ -11,12 +11,8 @@ using NinjaTrader.Gui.Chart;
 using NinjaTrader.Gui.Tools;
 using NinjaTrader.NinjaScript;
 using NinjaTrader.Core;
-using NinjaTrader.Cbi.Authentication;
-using NinjaTrader.NinjaScript.AddOns;
 using NinjaTrader.NinjaScript.DrawingTools;
 using NinjaTrader.NinjaScript.Indicators;
-using NinjaTrader.NinjaScript.Indicators.SniperSlingshot;
-using NinjaTrader.Custom;
 using SharpDX.Direct2D1;
 
 using SystemSD = System.Drawing;
@@ -570,7 +566,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 				
 				string rootPath = Core.Globals.UserDataDir +"templates\\SniperSlingshot\\SniperSlingshotLogo.png";
 				
-				ImageBrush imageBrush = new ImageBrush();
+				System.Windows.Media.ImageBrush imageBrush = new System.Windows.Media.ImageBrush();
 				imageBrush.ImageSource = new BitmapImage(new Uri(rootPath));
 				imageBrush.Opacity = 1.0;
 				imageBrush.Stretch = Stretch.Uniform;

@@ -2,7 +2,6 @@
 using System.ComponentModel.DataAnnotations;
 using System.Xml.Serialization;
 using NinjaTrader.Cbi;
-using NinjaTrader.Core.FloatingPoint;
 using NinjaTrader.Data;
 using NinjaTrader.NinjaScript.PerformanceMetrics;
 #endregion
