@@ -48,9 +48,9 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 
 			if (BarsInProgress == 2)
 			{
-				if (Closes[BarsInProgress][0] > Opens[BarsInProgress-1][0] && Closes[BarsInProgress][1] > Opens[BarsInProgress][1])
+				if (Closes[BarsInProgress][0] > Opens[BarsInProgress][0] && Closes[BarsInProgress][1] > Opens[BarsInProgress][1])
 					HTF2BarColor = 1;
-				else if (Closes[BarsInProgress][0] < Opens[BarsInProgress-1][0] && Closes[BarsInProgress][1] < Opens[BarsInProgress][1])
+				else if (Closes[BarsInProgress][0] < Opens[BarsInProgress][0] && Closes[BarsInProgress][1] < Opens[BarsInProgress][1])
 					HTF2BarColor = -1;
 				else 
 					HTF2BarColor = 0;
@@ -63,9 +63,9 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 
 			if (BarsInProgress == 3)
 			{
-				if (Closes[BarsInProgress][0] > Opens[BarsInProgress-2][0] && Closes[BarsInProgress][1] > Opens[BarsInProgress][1])
+				if (Closes[BarsInProgress][0] > Opens[BarsInProgress][0] && Closes[BarsInProgress][1] > Opens[BarsInProgress][1])
 					HTF3BarColor = 1;
-				else if (Closes[BarsInProgress][0] < Opens[BarsInProgress-2][0] && Closes[BarsInProgress][1] < Opens[BarsInProgress][1])
+				else if (Closes[BarsInProgress][0] < Opens[BarsInProgress][0] && Closes[BarsInProgress][1] < Opens[BarsInProgress][1])
 					HTF3BarColor = -1;
 				else 
 					HTF3BarColor = 0;
@@ -78,9 +78,9 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 
 			if (BarsInProgress == 4)
 			{
-				if (Closes[BarsInProgress][0] > Opens[BarsInProgress-3][0] && Closes[BarsInProgress][1] > Opens[BarsInProgress][1])
+				if (Closes[BarsInProgress][0] > Opens[BarsInProgress][0] && Closes[BarsInProgress][1] > Opens[BarsInProgress][1])
 					HTF4BarColor = 1;
-				else if (Closes[BarsInProgress][0] < Opens[BarsInProgress-3][0] && Closes[BarsInProgress][1] < Opens[BarsInProgress][1])
+				else if (Closes[BarsInProgress][0] < Opens[BarsInProgress][0] && Closes[BarsInProgress][1] < Opens[BarsInProgress][1])
 					HTF4BarColor = -1;
 				else 
 					HTF4BarColor = 0;
