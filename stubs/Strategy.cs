@@ -22,6 +22,7 @@ namespace NinjaTrader.NinjaScript
 			Position = new Position();
 			SystemPerformance = new SystemPerformance();
 			ChartIndicators = new List<IndicatorBase>();
+			EntriesPerDirection = 1;
 		}
 
 		#region Settings
@@ -271,6 +272,7 @@ namespace NinjaTrader.NinjaScript
 
 		internal override void AfterBarUpdate()
 		{
+			ChartIndicators.ForEach(i => i.Update());
 			if (BarsInProgress == 0)
 				OnAccountItemUpdate(Account, AccountItem.UnrealizedProfitLoss, Account.Get(AccountItem.UnrealizedProfitLoss, Currency.UsDollar));
 		}

@@ -1,0 +1,23 @@
+// The start: creates SniperSlingshot and each Sniper indicator and hands each to the stand-in NinjaTrader host,
+// on Renko-style bars built from a CSV of 1-minute bars (bars.csv beside the program, or the path given).
+using System;
+using System.IO;
+using NinjaTrader.Cbi;
+using NinjaTrader.Data;
+using NinjaTrader.NinjaScript;
+using NinjaTrader.NinjaScript.Indicators.SniperIndicators;
+using NinjaTrader.NinjaScript.Strategies.CalneTra;
+
+static class Program
+{
+	static void Main(string[] args)
+	{
+		var bars = Bar.ReadCsv(args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bars.csv"));
+		var instrument = new Instrument { FullName = "ES 03-27", MasterInstrument = new MasterInstrument { Name = "ES", TickSize = 0.25, PointValue = 50 } };
+		var renko = new BarsPeriod { BarsPeriodType = (BarsPeriodType)1596, Value = 4, BaseBarsPeriodValue = 8 };
+		var account = new Account("Sim101");
+		NinjaScriptBase[] scripts = { new SniperSlingshot(), new SniperTrend(), new SniperSuperTrend(), new SniperMultipleLevel(), new SniperExplosion(), new SniperVol() };
+		foreach (NinjaScriptBase script in scripts)
+			Host.Run(script, bars, renko, instrument, account);
+	}
+}
