@@ -75,6 +75,7 @@ namespace NinjaTrader.Cbi
 		public double LimitPrice { get; set; }
 		public double StopPrice { get; set; }
 		public double StopPriceChanged { get { return StopPrice; } }
+		public double LimitPriceChanged { get { return LimitPrice; } }
 		public double AverageFillPrice { get; set; }
 	}
 

@@ -264,7 +264,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 			else if (order.Name == "Profit target" && order.OrderState == OrderState.Working)
 			{
 				setnewtarget = true;
-				newtargetprice = order.StopPriceChanged;
+				newtargetprice = order.LimitPriceChanged;
 				fromEntrySignalTarget = order.FromEntrySignal;
 				return;
 			}
