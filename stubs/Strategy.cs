@@ -261,7 +261,7 @@ namespace NinjaTrader.NinjaScript
 			}
 			foreach (Order stop in exitStops.ToList())
 			{
-				if (!(stop.IsLong ? bar.High >= stop.StopPrice : bar.Low <= stop.StopPrice))
+				if (!exitStops.Contains(stop) || !(stop.IsLong ? bar.High >= stop.StopPrice : bar.Low <= stop.StopPrice))
 					continue;
 				double price = stop.IsLong ? Math.Max(stop.StopPrice, bar.Open) : Math.Min(stop.StopPrice, bar.Open);
 				exitStops.Remove(stop);
