@@ -13,7 +13,7 @@ static class Program
 	static void Main(string[] args)
 	{
 		var bars = Bar.ReadCsv(args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bars.csv"));
-		var instrument = new Instrument { FullName = "ES 03-27", MasterInstrument = new MasterInstrument { Name = "ES", TickSize = 0.25, PointValue = 50 } };
+		var instrument = new Instrument { FullName = "ES 03-27", MasterInstrument = new MasterInstrument { TickSize = 0.25, PointValue = 50 } };
 		var renko = new BarsPeriod { BarsPeriodType = (BarsPeriodType)1596, Value = 4, BaseBarsPeriodValue = 8 };
 		var account = new Account("Sim101");
 		NinjaScriptBase[] scripts = { new SniperSlingshot(), new SniperTrend(), new SniperSuperTrend(), new SniperMultipleLevel(), new SniperExplosion(), new SniperVol() };

@@ -16,7 +16,6 @@ namespace NinjaTrader.Cbi
 
 	public class MasterInstrument
 	{
-		public string Name { get; set; }
 		public double TickSize { get; set; }
 		public double PointValue { get; set; }
 	}
@@ -83,16 +82,12 @@ namespace NinjaTrader.Cbi
 	{
 		public string Name { get; set; }
 		public Order Order { get; set; }
-		public double Price { get; set; }
-		public int Quantity { get; set; }
-		public DateTime Time { get; set; }
 	}
 
 	public class Trade
 	{
 		public int Quantity { get; set; }
 		public double EntryPrice { get; set; }
-		public double ExitPrice { get; set; }
 		public double ProfitCurrency { get; set; }
 	}
 

@@ -211,7 +211,7 @@ namespace NinjaTrader.NinjaScript
 				exitStops.Clear();
 			}
 			cancelled.ForEach(o => o.OrderState = OrderState.Cancelled);
-			var trade = new Trade { Quantity = entry.Entry.Quantity, EntryPrice = entry.Entry.AverageFillPrice, ExitPrice = price };
+			var trade = new Trade { Quantity = entry.Entry.Quantity, EntryPrice = entry.Entry.AverageFillPrice };
 			trade.ProfitCurrency = (price - trade.EntryPrice) * (entry.Entry.IsLong ? 1 : -1) * trade.Quantity * Instrument.MasterInstrument.PointValue;
 			SystemPerformance.AllTrades.Add(trade);
 			Account.AddRealized(trade.ProfitCurrency);
@@ -229,7 +229,7 @@ namespace NinjaTrader.NinjaScript
 
 		private void Execute(Order order, double price)
 		{
-			var execution = new Execution { Name = order.Name, Order = order, Price = price, Quantity = order.Quantity, Time = Time[0] };
+			var execution = new Execution { Name = order.Name, Order = order };
 			OnExecutionUpdate(execution, order.OrderId, price, order.Quantity, Position.MarketPosition, order.OrderId, Time[0]);
 		}
 
