@@ -1,6 +1,7 @@
 // Stand-in for NinjaTrader 8 starting a script: the licence first (the licence server stand-in refuses, and a
-// script without a valid licence is not started), then SetDefaults, Configure, DataLoaded, Historical, every
-// bar of every series in time order, and Terminated. There is no chart: ChartControl stays null.
+// script without a valid licence is not started), then SetDefaults, the user's settings (as the strategy or
+// indicator dialog applies them), Configure, DataLoaded, Historical, every bar of every series in time order,
+// and Terminated. There is no chart: ChartControl stays null.
 using System;
 using System.Collections.Generic;
 using NinjaTrader.Cbi;
@@ -10,7 +11,7 @@ namespace NinjaTrader.NinjaScript
 {
 	public static class Host
 	{
-		public static bool Run(NinjaScriptBase script, IList<Bar> minuteBars, BarsPeriod barsPeriod, Instrument instrument, Account account)
+		public static bool Run(NinjaScriptBase script, IList<Bar> minuteBars, BarsPeriod barsPeriod, Instrument instrument, Account account, Action settings = null)
 		{
 			string name = script.GetType().Name;
 			if (!script.IsLicensed)
@@ -27,6 +28,8 @@ namespace NinjaTrader.NinjaScript
 			try
 			{
 				script.SetState(State.SetDefaults);
+				if (settings != null)
+					settings();
 				script.Start(Bars.Build(barsPeriod, minuteBars, instrument), null);
 				while (script.Step())
 				{
