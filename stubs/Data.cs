@@ -1,6 +1,6 @@
 // Stand-in for NinjaTrader 8's bars data: bars built from one CSV of 1-minute bars as Minute N, Tick 1
-// (open, low/high, high/low, close of each minute) and type 1596, a third-party Renko-style type, as plain
-// Renko bricks. Not NinjaTrader's code; written from what the project's files call.
+// (open, low/high, high/low, close of each minute) and type 1596, a third-party Renko-style type, as
+// Renko bricks with wicks. Not NinjaTrader's code; written from what the project's files call.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -111,16 +111,19 @@ namespace NinjaTrader.Data
 		}
 
 		// A brick of brickSize in the trend's direction; a brick the other way once price moves reversal against it.
+		// Its High and Low are the extremes of its open, its close and the ticks since the previous brick closed;
+		// a tick that completes several bricks counts only toward the last.
 		private static List<Bar> Bricks(IEnumerable<Bar> ticks, double brickSize, double reversal)
 		{
 			var bricks = new List<Bar>();
-			double last = double.NaN, volume = 0;
+			double last = double.NaN, volume = 0, high = double.MinValue, low = double.MaxValue;
 			int direction = 0;
 			foreach (Bar t in ticks)
 			{
 				volume += t.Volume;
 				if (double.IsNaN(last))
 					last = t.Close;
+				int count = bricks.Count;
 				while (true)
 				{
 					double up = direction >= 0 ? brickSize : reversal, down = direction <= 0 ? brickSize : reversal;
@@ -131,10 +134,23 @@ namespace NinjaTrader.Data
 						close = last - down;
 					else
 						break;
-					bricks.Add(new Bar { Time = t.Time, Open = last, High = Math.Max(last, close), Low = Math.Min(last, close), Close = close, Volume = volume });
+					bricks.Add(new Bar { Time = t.Time, Open = last, High = Math.Max(high, Math.Max(last, close)), Low = Math.Min(low, Math.Min(last, close)), Close = close, Volume = volume });
 					direction = close > last ? 1 : -1;
 					last = close;
 					volume = 0;
+					high = double.MinValue;
+					low = double.MaxValue;
+				}
+				if (bricks.Count > count)
+				{
+					Bar brick = bricks[bricks.Count - 1];
+					brick.High = Math.Max(brick.High, t.Close);
+					brick.Low = Math.Min(brick.Low, t.Close);
+				}
+				else
+				{
+					high = Math.Max(high, t.Close);
+					low = Math.Min(low, t.Close);
 				}
 			}
 			return bricks;
