@@ -29,6 +29,7 @@ static class Program
 			strategy.Entry1cStopLoss = 40;
 			strategy.Entry1cProfitTarget = 40;
 			strategy.Entry3cStopLoss = 80;
+			strategy.BreakevenAdvancedEnabled = true;
 			strategy.BreakevenTrigger3Ticks = 30;
 			strategy.Breakeven3Ticks = 20;
 			strategy.StopandReverseEnabled = strategy.StopAndReverseWaitForNextValidTrade = true;
