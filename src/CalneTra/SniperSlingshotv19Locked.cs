@@ -20,7 +20,6 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 	    private void EnterShortSniper() 
         {
 			laststopprice=1000000000;
-			FirstTargetHit=false;
             if(lastTrade!=null&&lastTrade.ProfitCurrency<=0)
             {
                 Print(lastTrade.ProfitCurrency);
@@ -60,6 +59,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
                 }
             }
 			StopandReverseDynamicAttempts = 0;
+			FirstTargetHit=false;
         	StopandReverseProfitTargetReductions = 0;
             if (Entry1Qty!=0)
             {
@@ -80,7 +80,6 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 	    private void EnterLongSniperb() 
         {
 			laststopprice=0;
-			FirstTargetHit=false;
             if(StopandReverseEnabled&&StopAndReverseWaitForNextValidTrade&&lastTrade!=null&&lastTrade.ProfitCurrency<=0)
             {
                 if(FirstTargetHit==false||Entry1Qty==0)
@@ -110,6 +109,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
                 }
             }
 			StopandReverseDynamicAttempts = 0;
+			FirstTargetHit=false;
         	StopandReverseProfitTargetReductions = 0;
             if (Entry1bQty!=0)
             {
@@ -132,7 +132,6 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 	    private void EnterShortSniperb() 
         {
 			laststopprice=1000000000;
-			FirstTargetHit=false;
             if(StopandReverseEnabled&&StopAndReverseWaitForNextValidTrade&&lastTrade!=null&&lastTrade.ProfitCurrency<=0)
             {
                 if(FirstTargetHit==false||Entry1Qty==0)
@@ -163,6 +162,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
                 }
             }
 			StopandReverseDynamicAttempts = 0;
+			FirstTargetHit=false;
         	StopandReverseProfitTargetReductions = 0;
 			
             if (Entry1bQty!=0)

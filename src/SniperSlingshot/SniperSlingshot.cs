@@ -651,7 +651,6 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 		private void EnterLongSniper()
 		{
 		laststopprice = 0;
-		FirstTargetHit = false;
 			
 			if (lastTrade != null && lastTrade.ProfitCurrency <= 0)
 		Print(lastTrade.ProfitCurrency);
@@ -692,6 +691,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 						
 				}
 					StopandReverseDynamicAttempts = 0;
+		FirstTargetHit = false;
 		
 		StopandReverseProfitTargetReductions = 0;
 		
