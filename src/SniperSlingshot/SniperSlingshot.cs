@@ -67,7 +67,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 			
             int Entry1QtyTakeaway = (int)(Entry1Qty * Math.Pow(StopandReverseDynamicMultiplier, StopandReverseDynamicAttempts));
 			
-			if (StopandReverseDynamicAttempts >= StopandReverseDynamicMaxAttempts)
+			if (StopandReverseDynamicAttempts > StopandReverseDynamicMaxAttempts)
 			{
 			
 			return;
@@ -101,7 +101,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 			
             int Entry1QtyTakeaway = (int)(Entry1Qty * Math.Pow(StopandReverseDynamicMultiplier, StopandReverseDynamicAttempts));
 			
-			if (StopandReverseDynamicAttempts >= StopandReverseDynamicMaxAttempts)
+			if (StopandReverseDynamicAttempts > StopandReverseDynamicMaxAttempts)
 			{
 			
 			return;
