@@ -98,7 +98,7 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
 			if (Banners)
 				Draw.TextFixed(this, "SniperVolBanner", reading, TextPosition.TopLeft, strong ? Brushes.Green : weak ? Brushes.Red : Brushes.Gray, new SimpleFont("Arial", 12), Brushes.Transparent, Brushes.Transparent, 0);
 
-			if (Alertss && (strong || weak))
+			if (Alertss && State == State.Realtime && (strong || weak))
 				Log(Name + " " + Time[0] + " " + reading, LogLevel.Information);
 		}
 
