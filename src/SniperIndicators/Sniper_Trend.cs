@@ -102,7 +102,7 @@ if(BarsInProgress == 0)
 				 &&(!UseHTF3 || HTF3BarColor <= 0 && UseHTF3)
 				 &&(!UseHTF4 || HTF4BarColor <= 0 && UseHTF4))
 				{
-					BarColor[0] = -1;
+					BarColor[0] = BarColor[0] == 1 ? 0 : -1;
 					PlotBrushes[0][0] = Brushes.Red;
 				}
 				if((  !UseHTF1 || HTF1CloudColor == 1 && UseHTF1)
@@ -118,7 +118,7 @@ if(BarsInProgress == 0)
 				 &&(!UseHTF3 || HTF3CloudColor == -1 && UseHTF3)
 				 &&(!UseHTF4 || HTF4CloudColor == -1 && UseHTF4))
 				{
-					CloudColor[0] = -2;
+					CloudColor[0] = CloudColor[0] == 2 ? 0 : -2;
 					PlotBrushes[1][0] = Brushes.Red;
 				}
 }

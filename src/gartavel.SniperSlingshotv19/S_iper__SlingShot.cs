@@ -253,7 +253,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
      (UseHTF3 && HTF3BarColor > 0 && UseHTF3) ||
      (UseHTF4 && HTF4BarColor > 0 && UseHTF4)))
 {
-    BarColor[0] = -1;
+    BarColor[0] = BarColor[0] == 1 ? 0 : -1;
 }
 						 
 	if (!((UseHTF1 && HTF1CloudColor != 1 && UseHTF1) ||
@@ -269,7 +269,7 @@ if (!((UseHTF1 && HTF1CloudColor != -1 && UseHTF1) ||
     (UseHTF3 && HTF3CloudColor != -1 && UseHTF3) ||
     (UseHTF4 && HTF4CloudColor != -1 && UseHTF4)))
 {
-    CloudColor[0] = -2;
+    CloudColor[0] = CloudColor[0] == 2 ? 0 : -2;
 }
 
 					
