@@ -405,6 +405,8 @@ if (Close[0] > lowerline && direction <= 0)
 				
 } //end of direction else
 
+			if (dailyStopHappened || dailyTargetReached) return;
+
 			if (IsBacktesting)
 			{
 				StopTrading = false;
