@@ -1105,7 +1105,7 @@ if (Close[0] > lowerline && direction <= 0)
 		if (Close[0] > Open[0] && Close[1] < Open[1] && TradeLong && Position.MarketPosition != MarketPosition.Long)
 		{
 			isStopAndReverseEntry = true;
-			if (ReversalDivergenceEntry && MyPivotList.Last().FirstPercentage <= 85 && MyPivotList.Last().PivotBrickLowPrice <= MyPivotList[MyPivotList.Count - 3].PivotBrickClosePrice - BarsPeriod.BaseBarsPeriodValue/2 * TickSize 
+			if (ReversalDivergenceEntry && MyPivotList.Last().FirstPercentage <= 85 && MyPivotList.Last().PivotBrickLowPrice <= MyPivotList[MyPivotList.Count - 3].PivotBrickClosePrice - BarsPeriod.BaseBarsPeriodValue/2.0 * TickSize 
 			&& 	MyPivotList.Last().PivotBrickLowPrice >= 	MyPivotList[MyPivotList.Count - 3].PivotBrickLowPrice && ADX(5)[0] < EMA(ADX(5),9)[0] && ADX(5)[0] < EMA(ADX(5),3)[0])
 			{
 			if (TrendBoostFilterEnabled ? mySniperVol.Weak[0] > mySniperVol.VolumeEma[0] || mySniperVol.Strong[0] > mySniperVol.VolumeEma[0] ||mySniperVol.StrongWeak[0] > mySniperVol.VolumeEma[0] : true)
@@ -1133,7 +1133,7 @@ if (Close[0] > lowerline && direction <= 0)
 		{
 			isStopAndReverseEntry = true;
 			if (ReversalDivergenceEntry && MyPivotList.Last().FirstPercentage <= 85 && MyPivotList[MyPivotList.Count - 3].PivotBrickHighPrice > MyPivotList.Last().PivotBrickHighPrice 
-			&& 	MyPivotList.Last().PivotBrickHighPrice >= 	MyPivotList[MyPivotList.Count - 3].PivotBrickLowPrice + BarsPeriod.BaseBarsPeriodValue/2 * TickSize && ADX(5)[0] < EMA(ADX(5),9)[0] && ADX(5)[0] < EMA(ADX(5),3)[0])
+			&& 	MyPivotList.Last().PivotBrickHighPrice >= 	MyPivotList[MyPivotList.Count - 3].PivotBrickLowPrice + BarsPeriod.BaseBarsPeriodValue/2.0 * TickSize && ADX(5)[0] < EMA(ADX(5),9)[0] && ADX(5)[0] < EMA(ADX(5),3)[0])
 			{
 			if (TrendBoostFilterEnabled ? mySniperVol.Weak[0] > mySniperVol.VolumeEma[0] || mySniperVol.Strong[0] > mySniperVol.VolumeEma[0] ||mySniperVol.StrongWeak[0] > mySniperVol.VolumeEma[0] : true)
 			{
