@@ -9,7 +9,6 @@ using NinjaTrader.Data;
 using NinjaTrader.Gui;
 using NinjaTrader.Gui.Chart;
 using NinjaTrader.NinjaScript;
-using SharpDX;
 using DashStyleHelper 			= NinjaTrader.Gui.DashStyleHelper;
 #endregion
 

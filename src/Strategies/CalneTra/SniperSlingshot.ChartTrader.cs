@@ -10,17 +10,11 @@ using NinjaTrader.Gui;
 using NinjaTrader.Gui.Chart;
 using NinjaTrader.Gui.Tools;
 using NinjaTrader.NinjaScript;
-using NinjaTrader.Core;
 using NinjaTrader.NinjaScript.DrawingTools;
 using NinjaTrader.NinjaScript.Indicators;
-using SharpDX.Direct2D1;
 
-using SystemSD = System.Drawing;
-using System.Windows.Interop;
 using System.Windows.Controls;
 using System.Windows.Media;
-using NinjaTrader.NinjaScript.Strategies;
-using NinjaTrader.NinjaScript.MarketAnalyzerColumns;
 
 namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 {

@@ -2,13 +2,9 @@
 using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
-using System.Runtime.CompilerServices;
 using System.Windows;
-using System.Windows.Automation;
 using System.Windows.Controls;
 using System.Windows.Media;
-using System.Windows.Resources;
-using System.Windows.Shapes;
 using System.Xml.Serialization;
 using NinjaTrader.Cbi;
 using NinjaTrader.Data;
@@ -19,8 +15,6 @@ using NinjaTrader.NinjaScript;
 using NinjaTrader.NinjaScript.DrawingTools;
 
 #endregion
-
-using NormTimeOfDay = System.DateTime;
 
 namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 {

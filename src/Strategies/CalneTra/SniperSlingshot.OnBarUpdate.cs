@@ -3,7 +3,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Media;
 using System.Xml.Serialization;

@@ -2,35 +2,16 @@
 using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
-using System.Drawing;
-using System.Drawing.Text;
 using System.Linq;
-using System.Net.NetworkInformation;
-using System.Net.Security;
-using System.Net.Sockets;
-using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
-using System.Runtime.Serialization.Formatters;
-using System.Runtime.Serialization.Json;
-using System.Timers;
 using System.Windows.Controls;
 using System.Windows.Media;
-using System.Windows.Media.Animation;
 using System.Xml.Serialization;
-using NinjaTrader;
 using NinjaTrader.Cbi;
 using NinjaTrader.Gui;
 using NinjaTrader.NinjaScript;
 using NinjaTrader.NinjaScript.Indicators;
-using SAT = NinjaTrader.NinjaScript.Strategies.CalneTra;
 using NinjaTrader.Data;
 using NinjaTrader.NinjaScript.DrawingTools;
-using SharpDX;
-using SharpDX.Direct2D1;
-using DrawingBrush = System.Drawing.Brush;
-using DrawingColor = System.Drawing.Color;
-using DrawingSize = System.Drawing.Size;
-using SWM = System.Windows.Media;
 using System.Windows.Input;
 #endregion
 

@@ -1,7 +1,5 @@
 using System.ComponentModel.DataAnnotations;
-using System.Linq.Expressions;
 using System.Windows;
-using System.Windows.Media.Animation;
 using System.Xml.Serialization;
 using NinjaTrader.Cbi;
 using NinjaTrader.Gui;

@@ -13,7 +13,6 @@ using NinjaTrader.Gui.Tools;
 using NinjaTrader.NinjaScript.DrawingTools;
 using NinjaTrader.NinjaScript.Indicators;
 using NinjaTrader.NinjaScript.Indicators.SniperIndicators;
-using NinjaTrader.NinjaScript.Strategies;
 using System.Windows.Controls;
 
 #endregion
