@@ -32,14 +32,14 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 					
 					if (Entry1Qty != 0)
 					{
-					SetStopLoss("LE1", CalculationMode.Ticks, (double) Entry1cStopLoss, false);
-					SetProfitTarget("LE1", CalculationMode.Ticks, (double) (Entry1cProfitTarget - StopandReverseProfitTargetReductions * StopandReverseDynamicProfitTargetModificationTickstoreduce), false);
+					SetStopLoss("LE1", CalculationMode.Ticks, Entry1cStopLoss, false);
+					SetProfitTarget("LE1", CalculationMode.Ticks, (Entry1cProfitTarget - StopandReverseProfitTargetReductions * StopandReverseDynamicProfitTargetModificationTickstoreduce), false);
 					EnterLong(Entry1Qty + StopandReverseAdditionAttempts * StopAndReverseContractstoAdd1, "LE1");
 					}
 					
 					if (RunnerTradeEnabled){
-					SetStopLoss("LE3", CalculationMode.Ticks, (double) Entry3cStopLoss, false);
-					SetProfitTarget("LE3", CalculationMode.Ticks, (double) Entry3ProfitTarget, false);
+					SetStopLoss("LE3", CalculationMode.Ticks, Entry3cStopLoss, false);
+					SetProfitTarget("LE3", CalculationMode.Ticks, Entry3ProfitTarget, false);
 					EnterLong(RunnerTradeQty, "LE3");
 					}
 					
@@ -69,16 +69,16 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 			
 					if (Entry1Qty != 0)
 					{
-				    SetStopLoss("SE1", CalculationMode.Ticks, (double) Entry1cStopLoss, false);
-					SetProfitTarget("SE1", CalculationMode.Ticks, (double) (Entry1cProfitTarget - StopandReverseProfitTargetReductions * StopandReverseDynamicProfitTargetModificationTickstoreduce), false);
+				    SetStopLoss("SE1", CalculationMode.Ticks, Entry1cStopLoss, false);
+					SetProfitTarget("SE1", CalculationMode.Ticks, (Entry1cProfitTarget - StopandReverseProfitTargetReductions * StopandReverseDynamicProfitTargetModificationTickstoreduce), false);
 					EnterShort(Entry1QtyTakeaway, "SE1");
 					}
 					
 					if (RunnerTradeEnabled)
 					
 					{
-					SetStopLoss("SE3", CalculationMode.Ticks, (double) Entry3cStopLoss, false);
-					SetProfitTarget("SE3", CalculationMode.Ticks, (double) Entry3ProfitTarget, false);
+					SetStopLoss("SE3", CalculationMode.Ticks, Entry3cStopLoss, false);
+					SetProfitTarget("SE3", CalculationMode.Ticks, Entry3ProfitTarget, false);
 					EnterShort(RunnerTradeQty, "SE3");
 					
 					}
@@ -105,15 +105,15 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 					
 					{
 						 
-					SetStopLoss("LE1", CalculationMode.Ticks, (double) Entry1cStopLoss, false);
-					SetProfitTarget("LE1", CalculationMode.Ticks, (double) (Entry1cProfitTarget - StopandReverseProfitTargetReductions * StopandReverseDynamicProfitTargetModificationTickstoreduce), false);
+					SetStopLoss("LE1", CalculationMode.Ticks, Entry1cStopLoss, false);
+					SetProfitTarget("LE1", CalculationMode.Ticks, (Entry1cProfitTarget - StopandReverseProfitTargetReductions * StopandReverseDynamicProfitTargetModificationTickstoreduce), false);
 					EnterLong(Entry1QtyTakeaway, "LE1");
 					}
 										
 					if (RunnerTradeEnabled)
 					{
-					SetStopLoss("LE3", CalculationMode.Ticks, (double) Entry3cStopLoss, false);
-					SetProfitTarget("LE3", CalculationMode.Ticks, (double) Entry3ProfitTarget, false);
+					SetStopLoss("LE3", CalculationMode.Ticks, Entry3cStopLoss, false);
+					SetProfitTarget("LE3", CalculationMode.Ticks, Entry3ProfitTarget, false);
 					EnterLong(RunnerTradeQty, "LE3");
 					
 					}
@@ -131,19 +131,19 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 				if (button == null)
 					return;
 					
-					if (((System.Windows.Controls.Button)sender).Content == "OFF" || ((System.Windows.Controls.Button)sender).Content == "ON")
+					if (button.Content == "OFF" || button.Content == "ON")
 					{
-					if (((System.Windows.Controls.Button)sender).Content == "OFF")
+					if (button.Content == "OFF")
 							{
-							((System.Windows.Controls.Button)sender).Background = Brushes.DarkOliveGreen;
-							((System.Windows.Controls.Button)sender).Content = "ON";
+							button.Background = Brushes.DarkOliveGreen;
+							button.Content = "ON";
 							StopTrading = false;
 							return;
 							}else
 							{
 						
-							((System.Windows.Controls.Button)sender).Background = Brushes.Brown;
-							((System.Windows.Controls.Button)sender).Content = "OFF";
+							button.Background = Brushes.Brown;
+							button.Content = "OFF";
 							StopTrading = true;
 							return;
 								
@@ -153,7 +153,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 					}
 				
 				
-				if (((System.Windows.Controls.Button)sender).Content == "Close")
+				if (button.Content == "Close")
 				{
 				if (Position.MarketPosition == MarketPosition.Long)
 				ExitLong();else
@@ -164,9 +164,9 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 					
 				}
 		 
-				if (((System.Windows.Controls.Button)sender).Content == "Auto")
+				if (button.Content == "Auto")
 				{
-				 ((System.Windows.Controls.Button)sender).Content = "Auto (A)";
+				 button.Content = "Auto (A)";
 			     FullAuto = 1;
 				 buttonsArray[3].Background = Brushes.Silver;
 				 buttonsArray[4].Background = Brushes.Silver;
@@ -179,9 +179,9 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 				 return;
 				} else
 				
-				if (((System.Windows.Controls.Button)sender).Content == "Auto (A)")
+				if (button.Content == "Auto (A)")
 				{
-				 ((System.Windows.Controls.Button)sender).Content = "Auto (B)";
+				 button.Content = "Auto (B)";
 				 FullAuto = 2;
 				 buttonsArray[3].Background = Brushes.Silver;
 				 buttonsArray[4].Background = Brushes.Silver;
@@ -192,9 +192,9 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 				  TradeShort = false;
 				 return;
 				} else
-				if (((System.Windows.Controls.Button)sender).Content == "Auto (B)")
+				if (button.Content == "Auto (B)")
 				{
-				 ((System.Windows.Controls.Button)sender).Content = "Auto (C)";
+				 button.Content = "Auto (C)";
 				 FullAuto = 3;
 				 buttonsArray[3].Background = Brushes.Silver;
 				 buttonsArray[4].Background = Brushes.Silver;
@@ -205,9 +205,9 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 				  TradeShort = false;
 				 return;
 				} else
-				if (((System.Windows.Controls.Button)sender).Content == "Auto (C)")
+				if (button.Content == "Auto (C)")
 				{
-				 ((System.Windows.Controls.Button)sender).Content = "Auto";
+				 button.Content = "Auto";
 				 FullAuto = 0;
 				  buttonsArray[3].Background = Brushes.Silver;
 				  buttonsArray[4].Background = Brushes.Silver;
@@ -219,7 +219,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 				 return;	
 				} else
 				
-				if (((System.Windows.Controls.Button)sender).Content == "Manual")
+				if (button.Content == "Manual")
 				{
 				TradeLong = false;
 				TradeShort = false;
@@ -253,28 +253,28 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 					
 				} else 
 				
-				if (((System.Windows.Controls.Button)sender).Content == "News ON"){
-				((System.Windows.Controls.Button)sender).Content = "News OFF";
+				if (button.Content == "News ON"){
+				button.Content = "News OFF";
 				NewsFilterEnabled = false;
 			 
 				buttonsArray[7].Background = Brushes.Silver;
 				
-				} else if (((System.Windows.Controls.Button)sender).Content == "News OFF"){
+				} else if (button.Content == "News OFF"){
 				buttonsArray[7].Background = Brushes.IndianRed;
 				
-				((System.Windows.Controls.Button)sender).Content = "News ON";
+				button.Content = "News ON";
 				NewsFilterEnabled = true;
 			
 				
 				}  
 				
-				if (((System.Windows.Controls.Button)sender).Content == "Long")
+				if (button.Content == "Long")
 				{
 				
 				
-				if ((((System.Windows.Controls.Button) sender).Background == Brushes.DarkOliveGreen )){
+				if ((button.Background == Brushes.DarkOliveGreen )){
 				TradeLong = false;
-				((System.Windows.Controls.Button)sender).Background = Brushes.Silver;
+				button.Background = Brushes.Silver;
 			 buttonsArray[4].Foreground = Brushes.Black;
 				
 				} else 
@@ -283,20 +283,20 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 				TradeLong = true;
 				
 				
-				((System.Windows.Controls.Button)sender).Background = Brushes.DarkOliveGreen;
+				button.Background = Brushes.DarkOliveGreen;
 				buttonsArray[4].Foreground = Brushes.White;
 				}
 				
 				
 				}
 				
-				if (((System.Windows.Controls.Button)sender).Content == "Short")
+				if (button.Content == "Short")
 				{
 				
 				
-				if ((((System.Windows.Controls.Button) sender).Background == Brushes.Brown )){
+				if ((button.Background == Brushes.Brown )){
 				TradeShort = false;
-				((System.Windows.Controls.Button)sender).Background = Brushes.Silver;
+				button.Background = Brushes.Silver;
 					buttonsArray[5].Foreground = Brushes.Black;
 				} else 
 				{
@@ -304,7 +304,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 				TradeShort = true;
 				
 				
-				((System.Windows.Controls.Button)sender).Background = Brushes.Brown;
+				button.Background = Brushes.Brown;
 				buttonsArray[5].Foreground = Brushes.White;
 					
 				}
@@ -312,7 +312,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 				
 				}
 				
-				if (((System.Windows.Controls.Button)sender).Content == "Breakeven")
+				if (button.Content == "Breakeven")
 				{
 					
 				
@@ -320,61 +320,61 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 				
 				}
 				
-				if (((System.Windows.Controls.Button)sender).Content == "Explosion entry")
+				if (button.Content == "Explosion entry")
 				{
 					
-					if ((((System.Windows.Controls.Button)sender).Background == Brushes.Silver))
+					if ((button.Background == Brushes.Silver))
 					{
-					((System.Windows.Controls.Button)sender).Background = Brushes.RoyalBlue;
+					button.Background = Brushes.RoyalBlue;
 					ExplosionMaxTradesperLegCurrent = 1;
 					ExplosionEntryEnabled = true;
 					ExplosionOnlyOnePerLeg = true;
 					} else 
-					if ((((System.Windows.Controls.Button)sender).Background == Brushes.RoyalBlue))
+					if ((button.Background == Brushes.RoyalBlue))
 					{
-					((System.Windows.Controls.Button)sender).Background = Brushes.DarkMagenta;
+					button.Background = Brushes.DarkMagenta;
 					ExplosionMaxTradesperLegCurrent = ExplosionMaxTradesperLeg;
 					ExplosionEntryEnabled = true;
 					ExplosionOnlyOnePerLeg = false;
 					} else 
-					if ((((System.Windows.Controls.Button)sender).Background == Brushes.DarkMagenta))
+					if ((button.Background == Brushes.DarkMagenta))
 					{
-					((System.Windows.Controls.Button)sender).Background = Brushes.Silver;
+					button.Background = Brushes.Silver;
 					ExplosionEntryEnabled = false;
 					}
 				
 				}
 			
 				
-				if (((System.Windows.Controls.Button)sender).Content == "Auto Trail" && ((System.Windows.Controls.Button)sender).Background != Brushes.DarkSeaGreen)
+				if (button.Content == "Auto Trail" && button.Background != Brushes.DarkSeaGreen)
 				{
-				if ((((System.Windows.Controls.Button)sender).Background != Brushes.SteelBlue))
+				if ((button.Background != Brushes.SteelBlue))
 				{
 				AutoTrailType = 1;
-				((System.Windows.Controls.Button)sender).Content = "Auto Trail";
-				((System.Windows.Controls.Button)sender).Background = Brushes.SteelBlue;
+				button.Content = "Auto Trail";
+				button.Background = Brushes.SteelBlue;
 				
 				} else 
 				{
 				AutoTrailType = 0;
-				((System.Windows.Controls.Button)sender).Content = "Auto Trail";
-				((System.Windows.Controls.Button)sender).Background = Brushes.Silver;	
+				button.Content = "Auto Trail";
+				button.Background = Brushes.Silver;	
 				}
 				
 				
 				}
 				
-				if (((System.Windows.Controls.Button)sender).Content == "Runner")
+				if (button.Content == "Runner")
 				{
-					if ((((System.Windows.Controls.Button)sender).Background == Brushes.DimGray))
+					if ((button.Background == Brushes.DimGray))
 					{
 						RunnerTradeEnabled = true;
-						((System.Windows.Controls.Button)sender).Background = Brushes.SeaGreen;
+						button.Background = Brushes.SeaGreen;
 						buttonsArray[10].Foreground = Brushes.White;
 					} else 
 						{
 						 RunnerTradeEnabled = false;
-						 ((System.Windows.Controls.Button)sender).Background = Brushes.DimGray;
+						 button.Background = Brushes.DimGray;
 						 buttonsArray[10].Foreground = Brushes.Black;
 					}
 				}
@@ -691,8 +691,8 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 		
 		if (Entry1Qty != 0)
 			 {
-				 SetStopLoss("LE1", CalculationMode.Ticks, (double) Entry1StopLoss, false);
-				 SetProfitTarget("LE1", CalculationMode.Ticks, (double) Entry1ProfitTarget, false);
+				 SetStopLoss("LE1", CalculationMode.Ticks, Entry1StopLoss, false);
+				 SetProfitTarget("LE1", CalculationMode.Ticks, Entry1ProfitTarget, false);
 				 StopandReverseAdditionAttempts = 0;
 				
 				
@@ -705,8 +705,8 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 			 
 			 
 			 if (RunnerTradeEnabled){
-					SetStopLoss("LE3", CalculationMode.Ticks, (double) Entry3StopLoss, false);
-					SetProfitTarget("LE3", CalculationMode.Ticks, (double) Entry3ProfitTarget, false);
+					SetStopLoss("LE3", CalculationMode.Ticks, Entry3StopLoss, false);
+					SetProfitTarget("LE3", CalculationMode.Ticks, Entry3ProfitTarget, false);
 					
 					if (!ADXFilter || (ADXFilter && ADX(5)[0] > ADXFilterMinimum))
 					EnterLongLimit(RunnerTradeQty,Close[0]+1*TickSize, "LE3");
