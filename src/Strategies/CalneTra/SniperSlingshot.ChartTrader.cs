@@ -415,7 +415,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 				Style buttonStyle = Application.Current.FindResource("BasicEntryButton") as Style; 
 				
 			buttonsArray = new System.Windows.Controls.Button[15];
-			for (int ii = 0; ii < 15; ii++) 
+			for (int ii = 0; ii < buttonsArray.Length; ii++) 
 			{ 
 				buttonsArray[ii] = new System.Windows.Controls.Button 
 					{

@@ -376,8 +376,6 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 				ShowTrendBand = true;
 				ADXFilterMinimum = 32;
 				SlingShotEMAVolume = 30;
-				WMAHighValue = 80;
-				WMALowValue = 40;
 
 				UseHTF1 = true;
 				UseHTF2 = true;
