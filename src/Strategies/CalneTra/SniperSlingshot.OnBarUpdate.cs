@@ -370,16 +370,16 @@ if (Close[0] > lowerline && direction <= 0)
 						if (Position.MarketPosition == MarketPosition.Long && Close[0] > Open[0] && Position.AveragePrice < Close[0] && laststopprice < Low[0] - 3 * TickSize)
 				{
 					laststopprice = Low[0] - 3 * TickSize;
-					SetStopLoss("LE1", CalculationMode.Price,Low[AutoTrailFilter] - 1*3*TickSize,false);
-					SetStopLoss("LE2", CalculationMode.Price,Low[AutoTrailFilter] - 1*3*TickSize,false);
-					SetStopLoss("LE3", CalculationMode.Price,Low[AutoTrailFilter] - 1*3*TickSize,false);
+					SetStopLoss("LE1", CalculationMode.Price,Low[AutoTrailFilter] - 3*TickSize,false);
+					SetStopLoss("LE2", CalculationMode.Price,Low[AutoTrailFilter] - 3*TickSize,false);
+					SetStopLoss("LE3", CalculationMode.Price,Low[AutoTrailFilter] - 3*TickSize,false);
 				}
 				if (Position.MarketPosition == MarketPosition.Short && Close[0] < Open[0] && Position.AveragePrice > Close[0] && laststopprice > High[0] + 3 * TickSize)
 				{
 					laststopprice = High[0] + 3 * TickSize;
-					SetStopLoss("SE1", CalculationMode.Price,High[AutoTrailFilter] + 1*3*TickSize,false);
-					SetStopLoss("SE2", CalculationMode.Price,High[AutoTrailFilter] + 1*3*TickSize,false);
-					SetStopLoss("SE3", CalculationMode.Price,High[AutoTrailFilter] + 1*3*TickSize,false);
+					SetStopLoss("SE1", CalculationMode.Price,High[AutoTrailFilter] + 3*TickSize,false);
+					SetStopLoss("SE2", CalculationMode.Price,High[AutoTrailFilter] + 3*TickSize,false);
+					SetStopLoss("SE3", CalculationMode.Price,High[AutoTrailFilter] + 3*TickSize,false);
 				}
 					}
 					
@@ -388,16 +388,16 @@ if (Close[0] > lowerline && direction <= 0)
 				if (Position.MarketPosition == MarketPosition.Long && Close[0] > Open[0] && Close[1] < Open[1] && Position.AveragePrice < Low[0] && laststopprice < Low[0] - 3 * TickSize)
 				{
 					laststopprice = Low[0] - 3 * TickSize;
-					SetStopLoss("LE1", CalculationMode.Price,Low[1] - 1*3*TickSize,false);
-					SetStopLoss("LE2", CalculationMode.Price,Low[1] - 1*3*TickSize,false);
-					SetStopLoss("LE3", CalculationMode.Price,Low[1] - 1*3*TickSize,false);
+					SetStopLoss("LE1", CalculationMode.Price,Low[1] - 3*TickSize,false);
+					SetStopLoss("LE2", CalculationMode.Price,Low[1] - 3*TickSize,false);
+					SetStopLoss("LE3", CalculationMode.Price,Low[1] - 3*TickSize,false);
 				}
 				if (Position.MarketPosition == MarketPosition.Short && Close[0] < Open[0] && Close[1] > Open[1] && Position.AveragePrice > High[0] && laststopprice > High[0] + 3 * TickSize)
 				{
 					laststopprice = High[0] + 3 * TickSize;
-					SetStopLoss("SE1", CalculationMode.Price,High[1] + 1*3*TickSize,false);
-					SetStopLoss("SE2", CalculationMode.Price,High[1] + 1*3*TickSize,false);
-					SetStopLoss("SE3", CalculationMode.Price,High[1] + 1*3*TickSize,false);
+					SetStopLoss("SE1", CalculationMode.Price,High[1] + 3*TickSize,false);
+					SetStopLoss("SE2", CalculationMode.Price,High[1] + 3*TickSize,false);
+					SetStopLoss("SE3", CalculationMode.Price,High[1] + 3*TickSize,false);
 				}
 					}
 				}
