@@ -59,7 +59,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 		 
 			laststopprice = 1000000000;
 			
-            int Entry1QtyTakeaway = (int)(Entry1Qty * Math.Pow(StopandReverseDynamicMultiplier, StopandReverseDynamicAttempts));
+            int Entry1QtyMultiplied = (int)(Entry1Qty * Math.Pow(StopandReverseDynamicMultiplier, StopandReverseDynamicAttempts));
 			
 			if (StopandReverseDynamicAttempts > StopandReverseDynamicMaxAttempts)
 			{
@@ -71,7 +71,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 					{
 				    SetStopLoss("SE1", CalculationMode.Ticks, Entry1cStopLoss, false);
 					SetProfitTarget("SE1", CalculationMode.Ticks, (Entry1cProfitTarget - StopandReverseProfitTargetReductions * StopandReverseDynamicProfitTargetModificationTickstoreduce), false);
-					EnterShort(Entry1QtyTakeaway, "SE1");
+					EnterShort(Entry1QtyMultiplied, "SE1");
 					}
 					
 					if (RunnerTradeEnabled)
@@ -93,7 +93,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 		
 			laststopprice = 0;
 			
-            int Entry1QtyTakeaway = (int)(Entry1Qty * Math.Pow(StopandReverseDynamicMultiplier, StopandReverseDynamicAttempts));
+            int Entry1QtyMultiplied = (int)(Entry1Qty * Math.Pow(StopandReverseDynamicMultiplier, StopandReverseDynamicAttempts));
 			
 			if (StopandReverseDynamicAttempts > StopandReverseDynamicMaxAttempts)
 			{
@@ -107,7 +107,7 @@ namespace NinjaTrader.NinjaScript.Strategies.CalneTra
 						 
 					SetStopLoss("LE1", CalculationMode.Ticks, Entry1cStopLoss, false);
 					SetProfitTarget("LE1", CalculationMode.Ticks, (Entry1cProfitTarget - StopandReverseProfitTargetReductions * StopandReverseDynamicProfitTargetModificationTickstoreduce), false);
-					EnterLong(Entry1QtyTakeaway, "LE1");
+					EnterLong(Entry1QtyMultiplied, "LE1");
 					}
 										
 					if (RunnerTradeEnabled)
