@@ -1,4 +1,4 @@
-			#region Using declarations
+#region Using declarations
 using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
@@ -9,6 +9,7 @@ using NinjaTrader.Data;
 using NinjaTrader.Gui;
 using NinjaTrader.Gui.Chart;
 using NinjaTrader.NinjaScript.DrawingTools;
+#endregion
 
 //This namespace holds Indicators in this folder and is required. Do not change it. 
 namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
@@ -476,6 +477,3 @@ namespace NinjaTrader.NinjaScript.Indicators.SniperIndicators
 	}
 
 }
-
-
-				#endregion
